@@ -83,9 +83,8 @@ namespace SilverlightApplication1
 
         private void RemoveAllTabs()
         {
-            // Walks from the end so RemoveAt does not shift the indexes still to be visited. The
-            // loop stops before index 0.
-            for (int i = tabControl1.Items.Count - 1; i > 0; i--)
+            // Walks from the end so RemoveAt does not shift the indexes still to be visited.
+            for (int i = tabControl1.Items.Count - 1; i >= 0; i--)
             {
                 tabControl1.Items.RemoveAt(i);
             }
